@@ -220,7 +220,10 @@ namespace UnityEngine
             }
             foreach (var body in live.Select(o => o.GetComponent<Rigidbody2D>()).Where(b => b != null))
             {
-                body.position = new Vector2(body.position.x + body.velocity.x * Time.deltaTime, body.position.y + body.velocity.y * Time.deltaTime);
+                var position = body.position;
+                position.x += body.velocity.x * Time.deltaTime;
+                position.y += body.velocity.y * Time.deltaTime;
+                body.position = position;
             }
             var colliders = live.SelectMany(o => o.components.OfType<Collider2D>()).ToList();
             var now = new HashSet<(Collider2D, Collider2D)>();
