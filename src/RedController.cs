@@ -10,7 +10,7 @@ public class RedController : MonoBehaviour
 
     public float cdDurationSwitch = 2.0f;
 
-    public float cdDurationCast = 0.001f;
+    public float cdDurationCast = 0.5f;
 
     public bool clawIsOn;
 

@@ -86,14 +86,15 @@ public class GameTests
     }
 
     [Theory, InlineData("Blue"), InlineData("Red")]
-    public void BuildingGrowsThePlatformATenthForASunAFrameUntilItPassesTwo(string name)
+    public void BuildingGrowsThePlatformATenthForASunEveryHalfSecondUntilItPassesTwo(string name)
     {
         var side = Mine(name);
         Catch(side, 15);
         scene.Play($"2 {Keys(name)[1]}");
-        Assert.Equal(1.2, Height(side), 3);
-        Assert.Equal(name + " Sun Count: 13", side.suns.text);
-        scene.Play($"13 {Keys(name)[1]}");
+        Assert.Equal(1.1, Height(side), 3);
+        Assert.Equal(name + " Sun Count: 14", side.suns.text);
+        // The claw rises out of the suns' way while the key is held, so no sun is caught meanwhile.
+        scene.Play($"600 {Keys(name)[1]} {Keys(name)[2]}=1");
         Assert.Equal(2, Height(side), 3);
         Assert.Equal(name + " Sun Count: 5", side.suns.text);
     }
@@ -102,12 +103,13 @@ public class GameTests
     public void FiringPutsAShotHalfAUnitTowardTheOtherSideForASun(string name)
     {
         var (side, keys) = (Mine(name), Keys(name));
-        Catch(side, 1);
+        Catch(side, 2);
         scene.Play(keys[0]);
-        scene.Play(keys[1]);
+        // Held for two frames: one shot, moved one frame's step from 8.5.
+        scene.Play($"2 {keys[1]}");
         var shot = Engine.objects.Single(o => o.tag == side.shot.tag);
-        Assert.Equal(8.5, Math.Abs(X(shot)), 3);
-        Assert.Equal(name + " Sun Count: 0", side.suns.text);
+        Assert.Equal(8.3, Math.Abs(X(shot)), 3);
+        Assert.Equal(name + " Sun Count: 1", side.suns.text);
     }
 
     [Theory, InlineData("Blue"), InlineData("Red")]
