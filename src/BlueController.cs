@@ -106,15 +106,15 @@ public class BlueController : MonoBehaviour
         if (clawIsOn == true && laserIsOn == false)
         {
 
-            float moveBlueSunY = Input.GetAxis("BlueController");
+            float moveBlueY = Input.GetAxis("BlueController");
 
-            Vector2 blueSunClaw = clawRigidbody2d.position;
+            Vector2 blueClawPosition = clawRigidbody2d.position;
 
             // Only y changes, scaled by deltaTime so speed means units per second whatever the
             // frame rate.
-            blueSunClaw.y = blueSunClaw.y + speed * moveBlueSunY * Time.deltaTime;
+            blueClawPosition.y = blueClawPosition.y + speed * moveBlueY * Time.deltaTime;
 
-            clawRigidbody2d.MovePosition(blueSunClaw);
+            clawRigidbody2d.MovePosition(blueClawPosition);
 
             // The height is checked before Build adds to it, so starting from 1.0, eleven builds
             // take the platform to about 2.1 before it stops growing.
@@ -139,13 +139,13 @@ public class BlueController : MonoBehaviour
         else
         {
 
-            float moveBlueSunY = Input.GetAxis("BlueController");
+            float moveBlueY = Input.GetAxis("BlueController");
 
-            Vector2 blueSunLaser = laserRigidbody2d.position;
+            Vector2 blueLaserPosition = laserRigidbody2d.position;
 
-            blueSunLaser.y = blueSunLaser.y + speed * moveBlueSunY * Time.deltaTime;
+            blueLaserPosition.y = blueLaserPosition.y + speed * moveBlueY * Time.deltaTime;
 
-            laserRigidbody2d.MovePosition(blueSunLaser);
+            laserRigidbody2d.MovePosition(blueLaserPosition);
 
             if (Input.GetKey("space") && BlueScoreCounter.blueSunCount > 0 && laserFired == false && Time.time > nextCast)
             {

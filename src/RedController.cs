@@ -102,13 +102,13 @@ public class RedController : MonoBehaviour
         if (clawIsOn == true && laserIsOn == false)
         {
 
-            float moveRedSunY = Input.GetAxis("RedController");
+            float moveRedY = Input.GetAxis("RedController");
 
-            Vector2 redSunClaw = clawRigidbody2d.position;
+            Vector2 redClawPosition = clawRigidbody2d.position;
 
-            redSunClaw.y = redSunClaw.y + speed * moveRedSunY * Time.deltaTime;
+            redClawPosition.y = redClawPosition.y + speed * moveRedY * Time.deltaTime;
 
-            clawRigidbody2d.MovePosition(redSunClaw);
+            clawRigidbody2d.MovePosition(redClawPosition);
 
             // The height is checked before Build adds to it, so the platform stops growing at
             // about 2.1.
@@ -133,13 +133,13 @@ public class RedController : MonoBehaviour
         else
         {
 
-            float moveRedSunY = Input.GetAxis("RedController");
+            float moveRedY = Input.GetAxis("RedController");
 
-            Vector2 redSunLaser = laserRigidbody2d.position;
+            Vector2 redLaserPosition = laserRigidbody2d.position;
 
-            redSunLaser.y = redSunLaser.y + speed * moveRedSunY * Time.deltaTime;
+            redLaserPosition.y = redLaserPosition.y + speed * moveRedY * Time.deltaTime;
 
-            laserRigidbody2d.MovePosition(redSunLaser);
+            laserRigidbody2d.MovePosition(redLaserPosition);
 
             if (Input.GetKey("right") && RedScoreCounter.redSunCount > 0 && laserFired == false && Time.time > nextCast)
             {
