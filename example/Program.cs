@@ -107,7 +107,7 @@ public class Side
 
     static Type Script(string name) => typeof(GameManager).Assembly.GetType(name);
 
-    // Red's shot has no script of its own (the first commit has no RedPewPew): a part not found is left out.
+    // Red's shot has no script of its own (there is no RedPewPew script): a part not found is left out.
     static GameObject Make(string tag, float x, params Type[] parts)
     {
         var made = new GameObject { tag = tag };
